@@ -1,0 +1,7 @@
+namespace Cyvevo.Models
+{
+    public interface IDdlSampleRepository
+    {
+        DdlSampleFormModel GetInfo();
+    }
+}
