@@ -1,0 +1,1 @@
+<%@ Page Inherits="Cyvevo._Default" Language="C#" %>

@@ -1,0 +1,1 @@
+<%@ Application Inherits="Cyvevo.MvcApplication" Language="C#" %>
