@@ -4,7 +4,7 @@
 #   ./run.sh test     serves on a free port, runs the tests against it, then stops
 set -euo pipefail
 cd "$(dirname "$0")"
-site=$PWD/src/____/MvcApplication1
+site=$PWD/src/Cyvevo
 
 dotnet build "$site/Cyvevo.csproj" -nologo -v quiet
 [ -f "$site/App_Data/aspnetdb.sqlite" ] || sqlite3 "$site/App_Data/aspnetdb.sqlite" < "$site/App_Data/aspnetdb.sql"
