@@ -62,9 +62,9 @@ namespace Cyvevo.Tests
         {
             string page = Get("/DdlSample");
 
-            Assert.Equal(Entries("countries.xml", "country", null), Options(Select(page, "County")));
+            Assert.Equal(Entries("countries.xml", "country", null), Options(Select(page, "Country")));
             Assert.Equal("ClearChilds('Suburb');ClearChilds('Street');GetChilds(this.id, 'Ddl_Keys_Address', 'City', 'Ddl_City', 'Suburb,Street');",
-                         OnChange(Select(page, "County")));
+                         OnChange(Select(page, "Country")));
             Assert.Equal("ClearChilds('Street');GetChilds(this.id, 'Ddl_Keys_Address', 'Suburb', 'Ddl_Suburb', 'Street');",
                          OnChange(Select(page, "City")));
             Assert.Equal("GetChilds(this.id, 'Ddl_Keys_Address', 'Street', 'Ddl_Street', '');", OnChange(Select(page, "Suburb")));

@@ -18,8 +18,8 @@ namespace Cyvevo.Models
             string ddlKeyConfig = "Ddl_Keys_Address";
 
             //countries           
-            SelectList countries = (new Countries()).GetSelectList(model.Data.Country);
-            model.Countries = DdlFormModel.CreateInstance(ddlKeyConfig,"County", countries, "City,Suburb,Street", "Ddl_City");
+            SelectList countries = new Countries().GetSelectList(model.Data.Country);
+            model.Countries = DdlFormModel.CreateInstance(ddlKeyConfig,"Country", countries, "City,Suburb,Street", "Ddl_City");
 
             //cities
             model.Cities = DdlFormModel.CreateInstance(ddlKeyConfig, "City", new Cities(),
