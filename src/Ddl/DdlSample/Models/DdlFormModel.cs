@@ -26,10 +26,6 @@ namespace Cyvevo.Models
 
         public SelectList DdlData { get; set; }
 
-        /// <summary>
-        /// childIds: 1,2,3,4 first is current child
-        /// childKey: all child's key are same
-        /// </summary>
         public object HtmlAttributes
         {
             get
@@ -41,15 +37,19 @@ namespace Cyvevo.Models
             } 
         }
 
+        /// <summary>
+        /// childIds: 1,2,3,4 first is current child
+        /// childKey: all child's key are same
+        /// </summary>
         public void SetChilds(string childIds, string childKey) 
         {
             if (childIds != null && childIds.Length > 0)
             {
                 string[] allChildId = childIds.Split(',');
 
-                string grantChildIds = null;
+                string grandChildIds = null;
                 int index = childIds.IndexOf(",");
-                if (index > -1) grantChildIds = childIds.Substring(index + 1);
+                if (index > -1) grandChildIds = childIds.Substring(index + 1);
 
                 StringBuilder sb = new StringBuilder();
                 for (int i = 1; i < allChildId.Length; i++)
@@ -60,7 +60,7 @@ namespace Cyvevo.Models
                                       HttpUtility.JavaScriptStringEncode(DdlKeyConfig),
                                       HttpUtility.JavaScriptStringEncode(allChildId[0]),
                                       HttpUtility.JavaScriptStringEncode(childKey),
-                                      HttpUtility.JavaScriptStringEncode(grantChildIds));
+                                      HttpUtility.JavaScriptStringEncode(grandChildIds));
                 if (this._onchange == null) _onchange = sb.ToString();
                 else _onchange += sb.ToString();
             }
