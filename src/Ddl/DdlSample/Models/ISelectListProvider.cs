@@ -4,10 +4,10 @@ namespace Cyvevo.Models
 {
     public interface ISelectListProvider
     {
-        SelectList GetSelectListByParentId();
+        SelectList GetSelectList();
 
-        SelectList GetSelectListByParentId(int? selectedValue);
+        SelectList GetSelectList(int? selectedValue);
 
-        SelectList GetSelectListByParentId(int? selectedValue, bool AddEmpty);
+        SelectList GetSelectList(int? selectedValue, bool AddEmpty);
     }
 }

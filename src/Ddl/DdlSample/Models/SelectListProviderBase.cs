@@ -8,7 +8,7 @@ using System.Web;
 
 namespace Cyvevo.Models
 {
-    public abstract class SelectListProviderBase
+    public abstract class SelectListProviderBase : ISelectListProvider
     {
         public abstract string DataFile { get; }
 
