@@ -17,8 +17,7 @@ namespace Cyvevo.Controllers
 
             Thread.Sleep(500);
             var typeName = WebConfigurationManager.AppSettings[key];
-            var hasParent = Activator.CreateInstance(System.Type.GetType(typeName)) as IHasParent;
-            SelectList dataList = hasParent.GetSelectListByParentId(parentId);
+            var hasParent = Activator.CreateInstance(Type.GetType(typeName)) as IHasParent;
  
             //get childkey
             string childKey = null;
